@@ -1,0 +1,5 @@
+public class GameUI {
+
+	public static string time;
+	public static int score, timebonus;
+}
