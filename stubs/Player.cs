@@ -131,8 +131,9 @@ public class Player {
 	static List<MonoBehaviour> Scripts() {
 		List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		foreach (GameObject o in GameObject.all) {
-			if (o.GetComponent<MonoBehaviour>() != null) {
-				scripts.Add(o.GetComponent<MonoBehaviour>());
+			MonoBehaviour script = o.GetComponent<MonoBehaviour>();
+			if (script != null) {
+				scripts.Add(script);
 			}
 		}
 		return scripts;

@@ -189,8 +189,9 @@ namespace UnityEngine {
 		public static Camera main {
 			get {
 				foreach (GameObject o in GameObject.all) {
-					if (o.GetComponent<Camera>() != null) {
-						return o.GetComponent<Camera>();
+					Camera camera = o.GetComponent<Camera>();
+					if (camera != null) {
+						return camera;
 					}
 				}
 				return null;

@@ -56,7 +56,9 @@ public class iTween {
 			}
 			if (!tween.started) {
 				tween.from = tween.target.transform.position;
-				tween.fromAlpha = tween.target.guiTexture != null ? tween.target.guiTexture.color.a : 0;
+				if (tween.fade) {
+					tween.fromAlpha = tween.target.guiTexture.color.a;
+				}
 				tween.started = true;
 			}
 			float k = tween.time > 0 ? (tween.elapsed - tween.delay) / tween.time : 1;
