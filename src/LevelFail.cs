@@ -88,7 +88,7 @@ public class LevelFail : MonoBehaviour {
 				}
 				
 			}
-			Application.LoadLevel("Menu");
+			Application.LoadLevel("Loading");
 			
 		}
 		

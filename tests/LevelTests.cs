@@ -61,9 +61,13 @@ public class LevelFailTests : PlayerTest {
 	}
 
 	[Fact]
-	public void Retry_and_main_menu_return_to_the_menu_and_more_games_is_asked_for() {
-		Assert.Contains("More games page asked for", Run("load LevelFail", "tap Moregames_Btn"));
-		Assert.Contains("Scene Menu loaded", Run("tap Retry_Btn"));
-		Assert.Contains("Scene Menu loaded", Run("load LevelFail", "tap Mainmenu_Btn"));
+	public void Retry_restarts_the_failed_level_main_menu_returns_to_the_menu_and_more_games_is_asked_for() {
+		Run("tap PlayBtn", "tap Level1", "tap Play_Upgrade", "load LevelFail");
+		Assert.Contains("More games page asked for", Run("tap Moregames_Btn"));
+		string screen = Run("tap Retry_Btn");
+		Assert.Contains("Scene Loading asked for", screen);
+		Assert.DoesNotContain("Scene Menu loaded", screen);
+		Assert.Equal("Level1", Menu.Level_Selected);
+		Assert.Contains("Scene Menu loaded", Run("tap Mainmenu_Btn"));
 	}
 }

@@ -119,7 +119,7 @@ public class MenuTests : PlayerTest {
 	[Fact]
 	public void Sound_stays_off_in_the_next_scenes() {
 		Run("tap SettingsBtn", "tap Settings_Sound", "load LevelFail");
-		string screen = Run("tap Retry_Btn");
+		string screen = Run("tap Mainmenu_Btn");
 		Assert.Contains("Scene Menu loaded", screen);
 		Assert.DoesNotContain("Sound played", screen);
 		Assert.Equal(0, AudioListener.volume);
