@@ -239,7 +239,7 @@ public class Player {
 		Bg("Store_BG", 0);
 		Tex("Back_Store", 0.03f, 2, 80, 50);
 		string[] packs = {"noads", "boosterpack", "megapack", "propack"};
-		for (int i = 0; i < 4; i++) {
+		for (int i = 0; i < packs.Length; i++) {
 			Tex(packs[i], 0.05f + i * 0.24f, 1.3f, 150, 200);
 			Tex(packs[i] + "_btn", 0.05f + i * 0.24f, -1, 150, 30);
 		}
@@ -260,7 +260,7 @@ public class Player {
 		Tex("LevelPopUp", 0.2f, 1, 480, 300);
 		Tex("LevelCompleteTitle", 0.3f, 1, 320, 80);
 		string[] texts = {"Time", "Score", "TimeBonus", "LevelScore", "TotalScore"};
-		for (int i = 0; i < 5; i++) {
+		for (int i = 0; i < texts.Length; i++) {
 			Text(texts[i], 2, 0.66f - i * 0.06f);
 		}
 		Tex("Continue_Btn", 0.4f, -1, 160, 60);
